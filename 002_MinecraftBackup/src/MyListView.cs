@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace MinecraftBackup
+{
+    /// <summary>
+    /// バックアップファイル一覧の ListView
+    /// </summary>
+    class MyListView : ListView
+    {
+    }
+}
