@@ -65,7 +65,7 @@ namespace BackupData
                     // The base folder is removed first, so a plain name that also occurs in
                     // BaseDirectory itself does not exclude every file.
                     string absolutePath = path.Replace(this.BaseDirectory, "");
-                    if (absolutePath.IndexOf("\\" + ex + "\\") != -1)
+                    if (absolutePath.IndexOf(Path.DirectorySeparatorChar + ex + Path.DirectorySeparatorChar) != -1)
                     {
                         return true;
                     }
@@ -191,9 +191,9 @@ namespace BackupData
             this.BackupFiles = FileList;
 
             // BaseDirectory stays null unless this folder exists under ApplicationData.
-            if (Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\.Minecraft"))
+            if (Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + Path.DirectorySeparatorChar + ".Minecraft"))
             {
-                this.BaseDirectory = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\.Minecraft";
+                this.BaseDirectory = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + Path.DirectorySeparatorChar + ".Minecraft";
             }
 
             this.TargetFiles = new List<string>();
@@ -281,7 +281,7 @@ namespace BackupData
 
                     //*が入ってないくて、ディレクトリならOK
                     //Pathの機能使う
-                    if (Path.GetDirectoryName(File).IndexOf("\\" + Taget + "\\") != -1)
+                    if (Path.GetDirectoryName(File).IndexOf(Path.DirectorySeparatorChar + Taget + Path.DirectorySeparatorChar) != -1)
                     {
                         this.fileSearchToAdd(File);
                         break;
@@ -466,7 +466,7 @@ namespace BackupData
             }
             else if (dir)
             {
-                pattern += "\\\\";
+                pattern += Regex.Escape(Path.DirectorySeparatorChar.ToString());
             }
 
             //MS-DOSのワイルドカードに対する正規表現のパターンを生成した。
@@ -483,7 +483,7 @@ namespace BackupData
         {
             string k = Path.GetDirectoryName(s);
 
-            return k.Substring(k.LastIndexOf('\\') + 1, k.Length - k.LastIndexOf('\\') - 1);
+            return k.Substring(k.LastIndexOf(Path.DirectorySeparatorChar) + 1, k.Length - k.LastIndexOf(Path.DirectorySeparatorChar) - 1);
         }
 
         /// <param name="wildcard">検索する文字列</param>
@@ -501,7 +501,7 @@ namespace BackupData
 
             relativePath = relativePath.Replace(BaseDirectory, "");
 
-            string[] relativePathArray = relativePath.Split('\\');
+            string[] relativePathArray = relativePath.Split(Path.DirectorySeparatorChar);
 
             foreach (string s in relativePathArray)
             {
