@@ -101,7 +101,7 @@ namespace BackupData
 
                         string nextString = Path.GetFileName(path);
 
-                        if (WildCardToRegex(ex, false, false).IsMatch(nextString))
+                        if (ex.IndexOf('*') != -1 && WildCardToRegex(ex, false, false).IsMatch(nextString))
                         {
                             return true;
                         }
