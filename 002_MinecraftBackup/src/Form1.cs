@@ -491,6 +491,7 @@ namespace MinecraftBackup
 
         private void commandLink2_Click(object sender, EventArgs e)
         {
+            BackupSetting.BackupDataReset();//一覧取得で進んだ位置を戻す (戻さないと一覧が空になる)
             if (TaskDialog.IsPlatformSupported)
             {
                 using (TaskDialog Dialog = new TaskDialog())
