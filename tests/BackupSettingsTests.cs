@@ -24,7 +24,7 @@ namespace Tests
         [Fact]
         public void TargetFolderRules()
         {
-            var s = new BackupSettings { BaseDirectory = Ui.Folder("saves/w1/level.dat", "saves/w1/region/r.mca", "saves/w12/x.dat", "mods/m.jar", "a.txt") };
+            var s = new BackupSettings { BaseDirectory = Ui.Folder("saves/top.dat", "saves/w1/level.dat", "saves/w1/region/r.mca", "saves/w12/x.dat", "mods/m.jar", "a.txt") };
             s.TargetDirectory.Add(Path.Combine(s.BaseDirectory, "mods"));
             Assert.Equal(new[] { "mods/m.jar" }, Listed(s));
             s.TargetDirectory[0] = "regi*";
@@ -32,9 +32,9 @@ namespace Tests
             s.TargetDirectory[0] = "w?";
             Assert.Equal(new[] { "saves/w1/level.dat", "saves/w1/region/r.mca" }, Listed(s));
             s.TargetDirectory[0] = "saves";
-            Assert.Equal(new[] { "saves/w1/level.dat", "saves/w1/region/r.mca", "saves/w12/x.dat" }, Listed(s));
+            Assert.Equal(new[] { "saves/top.dat", "saves/w1/level.dat", "saves/w1/region/r.mca", "saves/w12/x.dat" }, Listed(s));
             s.TargetDirectory.Add("w1");
-            Assert.Equal(3, Listed(s).Length);
+            Assert.Equal(4, Listed(s).Length);
         }
 
         [Fact]
@@ -55,7 +55,7 @@ namespace Tests
         public void ExclusionFolderRules()
         {
             // the source itself lies below a folder named like the plain rule
-            string root = Ui.Folder("logs/base/a.txt", "logs/base/logs/b.txt", "logs/base/cache/x/c.txt", "logs/base/mods/d.txt");
+            string root = Ui.Folder("logs/base/a.txt", "logs/base/logs/b.txt", "logs/base/cache/x/c.txt", "logs/base/cache/e.txt", "logs/base/mods/d.txt");
             var s = new BackupSettings { BaseDirectory = Path.Combine(root, "logs/base") };
             s.AddExclusionDirectory(Path.Combine(s.BaseDirectory, "mods"));
             s.AddExclusionDirectory("cach?");

@@ -56,7 +56,7 @@ namespace BackupData
                     }
                     if (ex.IndexOf('*') != -1 || ex.IndexOf('?') != -1)
                     {
-                        if (WildCardToRegex(ex, false).IsMatch(Path.GetDirectoryName(path)))
+                        if (WildCardToRegex(ex, false).IsMatch(Path.GetDirectoryName(path) + Path.DirectorySeparatorChar))
                             return true;
                         else
                             continue;
@@ -281,7 +281,7 @@ namespace BackupData
 
                     //*が入ってないくて、ディレクトリならOK
                     //Pathの機能使う
-                    if (Path.GetDirectoryName(File).IndexOf(Path.DirectorySeparatorChar + Taget + Path.DirectorySeparatorChar) != -1)
+                    if ((Path.GetDirectoryName(File) + Path.DirectorySeparatorChar).IndexOf(Path.DirectorySeparatorChar + Taget + Path.DirectorySeparatorChar) != -1)
                     {
                         this.fileSearchToAdd(File);
                         break;
