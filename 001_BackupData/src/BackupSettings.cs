@@ -533,7 +533,7 @@ namespace BackupData
             ReturnString = ReturnString.Replace("$YEAR", DATE.Year.ToString());
             ReturnString = ReturnString.Replace("$MONTH", DATE.Month.ToString());
             ReturnString = ReturnString.Replace("$DAY", DATE.Day.ToString());
-            ReturnString = ReturnString.Replace("$HOYR", DATE.Hour.ToString());
+            ReturnString = ReturnString.Replace("$HOUR", DATE.Hour.ToString());
             ReturnString = ReturnString.Replace("$YEAR", DATE.Year.ToString());
             ReturnString = ReturnString.Replace("$MINUTE", DATE.Minute.ToString());
             ReturnString = ReturnString.Replace("$SECOND", DATE.Second.ToString());
