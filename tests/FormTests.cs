@@ -238,6 +238,8 @@ namespace Tests
                 SoftwareSettings s = again.SoftwareSetting;
                 Assert.Equal(new[] { true, true, true, false }, new[] { s.UpdateCheck, s.LastSettingLoad, s.EndSound, s.ListViewRefresh });
                 Assert.Equal(src, again.BackupSetting.BaseDirectory);
+                string other = Ui.Folder();
+                Assert.Equal(other, Ui.Start("/c", other, "/d", "b").BackupSetting.BaseDirectory);
 
                 new SoftwareSettings().settingExport(Ui.Beside("Setting.ssd"));
                 Assert.NotEqual(src, Ui.Start().BackupSetting.BaseDirectory);

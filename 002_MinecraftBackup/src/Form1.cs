@@ -27,6 +27,7 @@ namespace MinecraftBackup
         private MyListView myListView1 = new MyListView();
         private System.Media.SoundPlayer sound = new System.Media.SoundPlayer();
         private Boolean EndisBackupStart = true;
+        private Boolean ArgSetting = false;//引数で設定を指定した (前回の設定を読み込まない)
 
 		public Form1():this(new string[0])
 		{
@@ -111,6 +112,8 @@ namespace MinecraftBackup
 
             }
             
+            ArgSetting = arg[0] == "/l" || arg[0] == "/c";
+
             //オプション：画面を表示しない
             if (SearchOption("/h", arg))
                 WindowState = FormWindowState.Minimized;
@@ -207,7 +210,7 @@ namespace MinecraftBackup
             UpdetaChecker.RunWorkerAsync(e2);
             
 
-            if (SoftwareSetting.LastSettingLoad)
+            if (SoftwareSetting.LastSettingLoad && !ArgSetting)
             {
                 if (File.Exists(Path.Combine(Application.StartupPath, "LastBackup.sd")))
                 {
