@@ -133,6 +133,12 @@ namespace Tests
                 Assert.All(Ui.Get<ListView>(form, "myListView1").Items.Cast<ListViewItem>(),
                     i => Assert.Equal(Color.FromArgb(0, 20, 208), i.ForeColor));
 
+                // the settings file goes where the files went, though the name holds the time
+                string timed = Ui.Folder();
+                Ui.Start("/c", src, timed, "b $SECOND", "/s");
+                Ui.Until(() => Directory.GetFiles(timed, "BackupDatas.bdata", SearchOption.AllDirectories).Length == 1);
+                Assert.True(File.Exists(Path.Combine(Directory.GetDirectories(timed).Single(), "a.txt")));
+
                 Ui.Start("/c", src, dest + "x", "b", "/s");
                 Ui.Until(() => answers.Count == 2);
                 Assert.Equal(new[] { "バックアップ処理を開始します。\n処理には数分かかる場合がありますが、実行しますか？",

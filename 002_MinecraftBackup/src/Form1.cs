@@ -228,12 +228,11 @@ namespace MinecraftBackup
             //ファイルコピーワーカーがコピーしていなければ
             if (filesCopyWorker.IsBusy == false)
             {
-                BackupSetting.BackupName = BackupSetting.getCopyDirectryName();
                 
                 //設定ファイルのエクスポート
                 try
                 {
-                    BackupSetting.settingExport(Path.Combine(BackupSetting.destDirectory, BackupSetting.getCopyDirectryName(), "BackupDatas.bdata"));
+                    BackupSetting.settingExport(Path.Combine(BackupSetting.destDirectory, BackupSetting.BackupName, "BackupDatas.bdata"));
                 }
                 catch (Exception)
                 {
@@ -559,7 +558,7 @@ namespace MinecraftBackup
             }
             try
             {
-                b.CopyDirectry = Path.Combine(BackupSetting.destDirectory, BackupSetting.getCopyDirectryName());
+                b.CopyDirectry = Path.Combine(BackupSetting.destDirectory, BackupSetting.BackupName = BackupSetting.getCopyDirectryName());//終了時の設定ファイルも同じフォルダへ
             }
             catch (Exception e)
             {
