@@ -277,7 +277,9 @@ namespace Tests
                     server.Kill();
                     server.WaitForExit();
                     check();
-                    Assert.Equal(new[] { "最新バージョンを使用しています。", "新しいバージョンが公開されています。\nダウンロードしますか？\n\n新しい版です" }, answers);
+                    Assert.Equal(new[] { "最新バージョンを使用しています。", "新しいバージョンが公開されています。\nダウンロードしますか？\n\n新しい版です" }, answers.Take(2));
+                    Assert.Equal(3, answers.Count);
+                    Assert.StartsWith("処理中にエラーが発生しました。\n", answers[2]);
                 }
                 finally
                 {

@@ -1010,6 +1010,7 @@ namespace MinecraftBackup
 
             if(!System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable()){
 				returnUI.err = "ネットワーク問題が発生しました。";//メッセージがあったら
+				returnUI.ShowMyversion = ((bool[])e.Argument)[1];
 				e.Result = returnUI;
                 return;
             }
@@ -1024,7 +1025,7 @@ namespace MinecraftBackup
 					wc.Dispose();
 				}
 			} catch (Exception ex) {
-                if (args[0]) errShow(ex);
+                if (args[1]) errShow(ex);//最新バージョン確認から呼ばれたときだけ
 				return;
 			}
 			
@@ -1057,6 +1058,7 @@ namespace MinecraftBackup
 
             if (now.ToString() != temp[0]) 
             {
+                if (temp.Length < 4) return;//項目が足りない
                 returnUI.NewVersion = true;
                 returnUI.version = temp[0];
                 returnUI.Message = temp[3];
@@ -1102,6 +1104,11 @@ namespace MinecraftBackup
         {
             UpdetaCheck res = (UpdetaCheck)e.Result;
             if (res == null) return;
+            if (res.err != null)
+            {
+                if (res.ShowMyversion) MessageShow(this, res.err, "エラー", MessageBoxButtons.OK, TaskDialogStandardIcon.Warning);
+                return;
+            }
 
             if (res.loadeingHide && res.Show == false) {
                 return;
