@@ -503,7 +503,7 @@ namespace MinecraftBackup
                     Dialog.InstructionText = "処理を開始を開始します";
                     Dialog.Caption = "確認";
                     var Button1 = new TaskDialogCommandLink("link1", "処理開始");
-                    var Button2 = new TaskDialogCommandLink("link1", "キャンセル");
+                    var Button2 = new TaskDialogCommandLink("link2", "キャンセル");
                     Button1.Click += delegate(object sender1, EventArgs e2) { 
                     	setText("バックアップを開始しました");
                     	backgroundWorker1.RunWorkerAsync(true);
@@ -750,9 +750,10 @@ namespace MinecraftBackup
                 if (SoftwareSetting.EndSound)
                 {
                     string endsoundpath = Path.Combine(Application.StartupPath, "end.wav");
-                    if (Directory.Exists(endsoundpath))
+                    if (File.Exists(endsoundpath))
                     {
                         sound.SoundLocation = endsoundpath;
+                        sound.Play();
                     }
                     else
                     {
