@@ -438,9 +438,6 @@ namespace MinecraftBackup
         {
             TaskbarManager.Instance.SetProgressState(TaskbarProgressBarState.NoProgress);
 
-            var str = BackupSetting.getFile();
-            string[] FileList = str.ToArray();
-			
 			short cnt = 50;
 			
 			var Strings = BackupSetting.getNextFiles(cnt);
